@@ -33,9 +33,7 @@ namespace ELNONEX.Encore.Web.Containers.ScheduleMgmt
 
             if( timeSlotValues.TryGetValue( tsId, out tsv ) )
             {
-                // Only exact equality counts as full, so a slot with Used above Allocated still
-                // reports as not full.
-                if( tsv.Used != tsv.Allocated )
+                if( tsv.Used < tsv.Allocated )
                 {
                     ret = true;
                 }

@@ -52,9 +52,7 @@ namespace ELNONEX.Encore.Web.Containers.ScheduleMgmt
         {
             timeSlot += tsInc;
             minutesIntoTS = 0;
-            // A single check only rolls over by one day, so tsInc should not carry past the end of
-            // the following day.
-            if( timeSlot >= slotsInDay )
+            while( timeSlot >= slotsInDay )
             {
                 // Just roll over into the next day, don't care about MinutesIntoTimeSlot...
                 date += TimeSpan.FromDays( 1 );
